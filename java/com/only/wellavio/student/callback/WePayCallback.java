@@ -1,0 +1,7 @@
+package com.only.wellavio.student.callback;
+
+import java.io.Serializable;
+
+public abstract class WePayCallback implements Serializable {
+  public abstract void onResult(String errCode);
+}

@@ -1,0 +1,5 @@
+// Stand-in for Android's Bundle: only the type that onCreate takes.
+package android.os;
+
+public class Bundle {
+}
