@@ -18,6 +18,7 @@ namespace Android.Runtime
 			public byte ignoreUnrecognized;
 		}
 
+		static readonly object starting = new object ();
 		static IntPtr vm;
 		[ThreadStatic] static IntPtr env;
 
@@ -26,7 +27,7 @@ namespace Android.Runtime
 			get {
 				if (env != IntPtr.Zero)
 					return env;
-				lock (typeof (JNIEnv)) {
+				lock (starting) {
 					if (vm == IntPtr.Zero)
 						Start ();
 				}
