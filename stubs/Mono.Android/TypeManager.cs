@@ -163,7 +163,7 @@ namespace Android.Runtime
 			int init = Utf8 ("<init>"), void_signature = Utf8 ("()V"), code = Utf8 ("Code");
 			int super_init = Entry (10, super_class, Entry (12, init, void_signature));
 			int activate = Entry (10, this_class, Entry (12, Utf8 (methods [0].Name), Utf8 (methods [0].Signature)));
-			var natives = methods.Select (m => (Name: Utf8 (m.Name), Signature: Utf8 (m.Signature))).ToList ();
+			var native_methods = methods.Select (m => (Name: Utf8 (m.Name), Signature: Utf8 (m.Signature))).ToList ();
 
 			var file = new MemoryStream ();
 			U2 (file, 0xCAFE); U2 (file, 0xBABE); U2 (file, 0); U2 (file, 49);
@@ -171,15 +171,15 @@ namespace Android.Runtime
 			pool.WriteTo (file);
 			U2 (file, 0x0021); U2 (file, this_class); U2 (file, super_class); // public super
 			U2 (file, 0); U2 (file, 0); // no interfaces, no fields
-			U2 (file, 1 + natives.Count);
+			U2 (file, 1 + native_methods.Count);
 			// public <init> ()V: aload_0; invokespecial super.<init>; aload_0; invokespecial this.n_activate; return
 			U2 (file, 0x0001); U2 (file, init); U2 (file, void_signature); U2 (file, 1);
 			U2 (file, code); U2 (file, 0); U2 (file, 21); U2 (file, 1); U2 (file, 1); U2 (file, 0); U2 (file, 9);
 			file.Write (new byte[] { 0x2a, 0xb7, (byte) (super_init >> 8), (byte) super_init, 0x2a, 0xb7, (byte) (activate >> 8), (byte) activate, 0xb1 });
 			U2 (file, 0); U2 (file, 0);
-			for (int i = 0; i < natives.Count; i++) {
+			for (int i = 0; i < native_methods.Count; i++) {
 				U2 (file, i == 0 ? 0x0102 : 0x0101); // private or public, native
-				U2 (file, natives [i].Name); U2 (file, natives [i].Signature); U2 (file, 0);
+				U2 (file, native_methods [i].Name); U2 (file, native_methods [i].Signature); U2 (file, 0);
 			}
 			U2 (file, 0);
 			return file.ToArray ();
