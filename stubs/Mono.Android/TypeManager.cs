@@ -162,8 +162,8 @@ namespace Android.Runtime
 			int super_class = Entry (7, Utf8 (super), -1);
 			int init = Utf8 ("<init>"), void_signature = Utf8 ("()V"), code = Utf8 ("Code");
 			int super_init = Entry (10, super_class, Entry (12, init, void_signature));
-			int activate = Entry (10, this_class, Entry (12, Utf8 (methods [0].Name), Utf8 (methods [0].Signature)));
 			var native_methods = methods.Select (m => (Name: Utf8 (m.Name), Signature: Utf8 (m.Signature))).ToList ();
+			int activate = Entry (10, this_class, Entry (12, native_methods [0].Name, native_methods [0].Signature));
 
 			var file = new MemoryStream ();
 			U2 (file, 0xCAFE); U2 (file, 0xBABE); U2 (file, 0); U2 (file, 49);
