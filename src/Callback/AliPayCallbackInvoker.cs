@@ -29,7 +29,7 @@ namespace Com.Only.Wellavio.Student.Callback
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
-				JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onResult_Ljava_lang_String_, __args);
+				JNIEnv.CallVoidMethod (Handle, id_onResult_Ljava_lang_String_, __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 			}

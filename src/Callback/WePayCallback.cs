@@ -39,20 +39,20 @@ namespace Com.Only.Wellavio.Student.Callback
 		[Register (".ctor", "()V", "")]
 		public WePayCallback () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (Handle != IntPtr.Zero)
 				return;
 
 			// A managed subclass is created through its own type so Java calls reach its override.
 			if (GetType () != typeof (WePayCallback)) {
 				SetHandle (JNIEnv.StartCreateInstance (GetType (), "()V", Array.Empty<JValue> ()), JniHandleOwnership.TransferLocalRef);
-				JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "()V", Array.Empty<JValue> ());
+				JNIEnv.FinishCreateInstance (Handle, "()V", Array.Empty<JValue> ());
 				return;
 			}
 
 			if (id_ctor == IntPtr.Zero)
 				id_ctor = JNIEnv.GetMethodID (class_ref, "<init>", "()V");
 			SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor, Array.Empty<JValue> ()), JniHandleOwnership.TransferLocalRef);
-			JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor, Array.Empty<JValue> ());
+			JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor, Array.Empty<JValue> ());
 		}
 
 		static Delegate? cb_onResult_Ljava_lang_String_;
@@ -62,7 +62,7 @@ namespace Com.Only.Wellavio.Student.Callback
 		static Delegate GetOnResult_Ljava_lang_String_Handler ()
 		{
 			if (cb_onResult_Ljava_lang_String_ == null)
-				cb_onResult_Ljava_lang_String_ = JNINativeWrapper.CreateDelegate ((Delegate) new Action<IntPtr, IntPtr, IntPtr> (n_OnResult_Ljava_lang_String_));
+				cb_onResult_Ljava_lang_String_ = JNINativeWrapper.CreateDelegate (new Action<IntPtr, IntPtr, IntPtr> (n_OnResult_Ljava_lang_String_));
 			return cb_onResult_Ljava_lang_String_;
 		}
 

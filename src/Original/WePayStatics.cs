@@ -263,20 +263,20 @@ namespace Com.Only.Wellavio.Student.Original
 		{
 			// If a subclass constructor already set the handle, stop here so no second Java object
 			// is made.
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (Handle != IntPtr.Zero)
 				return;
 
 			// A managed subclass is created through its own type so its Java wrapper is used.
 			if (GetType () != typeof (WePayStatics)) {
 				SetHandle (JNIEnv.StartCreateInstance (GetType (), "()V", Array.Empty<JValue> ()), JniHandleOwnership.TransferLocalRef);
-				JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "()V", Array.Empty<JValue> ());
+				JNIEnv.FinishCreateInstance (Handle, "()V", Array.Empty<JValue> ());
 				return;
 			}
 
 			if (id_ctor == IntPtr.Zero)
 				id_ctor = JNIEnv.GetMethodID (class_ref, "<init>", "()V");
 			SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor, Array.Empty<JValue> ()), JniHandleOwnership.TransferLocalRef);
-			JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor, Array.Empty<JValue> ());
+			JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor, Array.Empty<JValue> ());
 		}
 
 		static IntPtr id_StartPay_Landroid_app_Activity_;
