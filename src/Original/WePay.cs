@@ -123,15 +123,13 @@ namespace Com.Only.Wellavio.Student.Original
 				__args [5] = new JValue (native_p5);
 				__args [6] = new JValue (native_p6);
 				__args [7] = new JValue (native_p7);
-				bool __ret;
 				// The exact bound type calls virtually. A managed subclass calls the Java method
 				// nonvirtually, so base.InitPayUtils inside an override runs the Java code instead
 				// of looping back into the override.
 				if (GetType () == ThresholdType)
-					__ret = JNIEnv.CallBooleanMethod (Handle, id_InitPayUtils_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_, __args);
+					return JNIEnv.CallBooleanMethod (Handle, id_InitPayUtils_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_, __args);
 				else
-					__ret = JNIEnv.CallNonvirtualBooleanMethod(Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "InitPayUtils", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Z"), __args);
-				return __ret;
+					return JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "InitPayUtils", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Z"), __args);
 			} finally {
 				// The seven local references are freed even when the Java call throws. This keeps
 				// the local reference table from filling up over repeated calls.

@@ -25,8 +25,7 @@ namespace Com.Only.Wellavio.Student.Original
 				// GetString release it once the text is copied, so each read returns a fresh
 				// managed string.
 				IntPtr native__ret = JNIEnv.GetStaticObjectField (class_ref, APP_ID_jfieldId);
-				string? __ret = JNIEnv.GetString (native__ret, JniHandleOwnership.TransferLocalRef);
-				return __ret;
+				return JNIEnv.GetString (native__ret, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
 				if (APP_ID_jfieldId == IntPtr.Zero)
@@ -51,8 +50,7 @@ namespace Com.Only.Wellavio.Student.Original
 				if (NONCE_jfieldId == IntPtr.Zero)
 					NONCE_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "NONCE", "Ljava/lang/String;");
 				IntPtr native__ret = JNIEnv.GetStaticObjectField (class_ref, NONCE_jfieldId);
-				string? __ret = JNIEnv.GetString (native__ret, JniHandleOwnership.TransferLocalRef);
-				return __ret;
+				return JNIEnv.GetString (native__ret, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
 				if (NONCE_jfieldId == IntPtr.Zero)
@@ -76,8 +74,7 @@ namespace Com.Only.Wellavio.Student.Original
 			get {
 				if (OPEN_PAY_jfieldId == IntPtr.Zero)
 					OPEN_PAY_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "OPEN_PAY", "Z");
-				bool __ret = JNIEnv.GetStaticBooleanField (class_ref, OPEN_PAY_jfieldId);
-				return __ret;
+				return JNIEnv.GetStaticBooleanField (class_ref, OPEN_PAY_jfieldId);
 			}
 			set {
 				if (OPEN_PAY_jfieldId == IntPtr.Zero)
@@ -95,8 +92,7 @@ namespace Com.Only.Wellavio.Student.Original
 				if (PACKAGE_jfieldId == IntPtr.Zero)
 					PACKAGE_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "PACKAGE", "Ljava/lang/String;");
 				IntPtr native__ret = JNIEnv.GetStaticObjectField (class_ref, PACKAGE_jfieldId);
-				string? __ret = JNIEnv.GetString (native__ret, JniHandleOwnership.TransferLocalRef);
-				return __ret;
+				return JNIEnv.GetString (native__ret, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
 				if (PACKAGE_jfieldId == IntPtr.Zero)
@@ -119,8 +115,7 @@ namespace Com.Only.Wellavio.Student.Original
 				if (PARTNER_ID_jfieldId == IntPtr.Zero)
 					PARTNER_ID_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "PARTNER_ID", "Ljava/lang/String;");
 				IntPtr native__ret = JNIEnv.GetStaticObjectField (class_ref, PARTNER_ID_jfieldId);
-				string? __ret = JNIEnv.GetString (native__ret, JniHandleOwnership.TransferLocalRef);
-				return __ret;
+				return JNIEnv.GetString (native__ret, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
 				if (PARTNER_ID_jfieldId == IntPtr.Zero)
@@ -143,8 +138,7 @@ namespace Com.Only.Wellavio.Student.Original
 				if (PREPAY_ID_jfieldId == IntPtr.Zero)
 					PREPAY_ID_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "PREPAY_ID", "Ljava/lang/String;");
 				IntPtr native__ret = JNIEnv.GetStaticObjectField (class_ref, PREPAY_ID_jfieldId);
-				string? __ret = JNIEnv.GetString (native__ret, JniHandleOwnership.TransferLocalRef);
-				return __ret;
+				return JNIEnv.GetString (native__ret, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
 				if (PREPAY_ID_jfieldId == IntPtr.Zero)
@@ -167,8 +161,7 @@ namespace Com.Only.Wellavio.Student.Original
 				if (SIGN_jfieldId == IntPtr.Zero)
 					SIGN_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "SIGN", "Ljava/lang/String;");
 				IntPtr native__ret = JNIEnv.GetStaticObjectField (class_ref, SIGN_jfieldId);
-				string? __ret = JNIEnv.GetString (native__ret, JniHandleOwnership.TransferLocalRef);
-				return __ret;
+				return JNIEnv.GetString (native__ret, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
 				if (SIGN_jfieldId == IntPtr.Zero)
@@ -191,8 +184,7 @@ namespace Com.Only.Wellavio.Student.Original
 				if (TIMESTAMP_jfieldId == IntPtr.Zero)
 					TIMESTAMP_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "TIMESTAMP", "Ljava/lang/String;");
 				IntPtr native__ret = JNIEnv.GetStaticObjectField (class_ref, TIMESTAMP_jfieldId);
-				string? __ret = JNIEnv.GetString (native__ret, JniHandleOwnership.TransferLocalRef);
-				return __ret;
+				return JNIEnv.GetString (native__ret, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
 				if (TIMESTAMP_jfieldId == IntPtr.Zero)
@@ -217,8 +209,7 @@ namespace Com.Only.Wellavio.Student.Original
 				IntPtr native__ret = JNIEnv.GetStaticObjectField (class_ref, WEPAY_CALLBACK_jfieldId);
 				// GetObject takes over the local reference from the field read and gives back null
 				// when the field is empty.
-				global::Com.Only.Wellavio.Student.Callback.WePayCallback? __ret = global::Java.Lang.Object.GetObject<global::Com.Only.Wellavio.Student.Callback.WePayCallback> (native__ret, JniHandleOwnership.TransferLocalRef);
-				return __ret;
+				return global::Java.Lang.Object.GetObject<global::Com.Only.Wellavio.Student.Callback.WePayCallback> (native__ret, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
 				if (WEPAY_CALLBACK_jfieldId == IntPtr.Zero)
