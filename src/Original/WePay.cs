@@ -10,8 +10,8 @@ namespace Com.Only.Wellavio.Student.Original
 	[Register ("com/only/wellavio/student/original/WePay", DoNotGenerateAcw=true)]
 	public class WePay : global::Com.Only.Wellavio.Student.Wxapi.AWXPayEntryActivity
 	{
-		internal static IntPtr java_class_handle;
-		internal static IntPtr class_ref {
+		internal static new IntPtr java_class_handle;
+		internal static new IntPtr class_ref {
 			get {
 				// FindClass fills java_class_handle on first use and reuses it after that. Every
 				// JNI call in this class goes through this one lookup.
